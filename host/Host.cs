@@ -97,7 +97,7 @@ public static class Host {
 		PlayerDeadlyCombats player = Object.FindObjectOfType<PlayerDeadlyCombats> ();
 		if (player != null) {
 			UnitAnimator animator = player.GetComponentInChildren<UnitAnimator> ();
-			screen.AppendLine ("Player " + player.GetComponent<UnitState> ().currentState + " at " + player.transform.position + string.Concat (", ", animator.parameters.Select (p => " " + p.Key + "=" + p.Value)));
+			screen.AppendLine ("Player " + player.GetComponent<UnitState> ().currentState + " at " + player.transform.position + string.Concat (animator.parameters.Select (p => " " + p.Key + "=" + p.Value)));
 		}
 		EnemyWaveSystem waves = Object.FindObjectOfType<EnemyWaveSystem> ();
 		for (int i = 0; waves != null && i < waves.EnemyWaves.Length; i++) {
