@@ -185,9 +185,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
             if (levelno <= GenericVariables.mediumCurrentLevel)
 
             {
-                // Unlike the easy and hell branches, this one stores the value modulo 15, so slot
-                // 15 stores 0 while slots 1-14 are unchanged.
-                GenericVariables.userLevelChoice = levelno % 15;
+                GenericVariables.userLevelChoice = levelno;
 
                 #region levelNO calculation
 
@@ -209,7 +207,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
             if (levelno <= GenericVariables.hardModeCurrentLevel)
             {
 
-                GenericVariables.userLevelChoice = levelno % 15;
+                GenericVariables.userLevelChoice = levelno;
 
                 #region levelNO calculation
 
