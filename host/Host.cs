@@ -101,7 +101,7 @@ public static class Host {
 		}
 		EnemyWaveSystem waves = Object.FindObjectOfType<EnemyWaveSystem> ();
 		for (int i = 0; waves != null && i < waves.EnemyWaves.Length; i++) {
-			screen.AppendLine ("Wave " + i + ": " + string.Join (", ", waves.EnemyWaves [i].EnemyList.Select (e => e.name + (e.activeSelf ? " (in)" : "") + (e.GetComponent<HumanTag> ().isBoss ? " boss" : ""))));
+			screen.AppendLine ("Wave " + i + ": " + string.Join (", ", waves.EnemyWaves [i].EnemyList.Select (e => e.name + (e.activeSelf ? " (in)" : "") + (e.GetComponent<EnemyAI> ().enableAI ? " awake" : "") + (e.GetComponent<HumanTag> ().isBoss ? " boss" : ""))));
 		}
 		Console.Write (screen);
 	}
@@ -394,7 +394,7 @@ public static class Host {
 		player.tag = "Player";
 		make ("Model", player.transform, typeof(UnitAnimator));
 		player.GetComponent<PlayerBasePosition> ().trans = player.transform;
-		player.GetComponent<PlayerBasePosition> ().pos = place ("Spawn", arena, 0).transform;
+		player.GetComponent<PlayerBasePosition> ().pos = place ("Spawn", arena, -2).transform;
 		arena.gameObject.SetActive (true);
 	}
 
