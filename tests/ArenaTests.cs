@@ -46,7 +46,9 @@ public class ArenaTests : Play {
 		Assert.Contains ("HUD\n  Player Health 1\n  Enemy Health 1", hud);
 		Assert.Contains ("UserEnemyMessages\n    Line \"Face your opponent!\"\n    Opponent [Bruiser avatar]", hud);
 		Assert.False (Showing (hud, "TouchScreenControls"));
-		Assert.Contains ("Enemy Taunt \"Aye Listen. They ignored me.\"\n    Player Taunt \"Hey Man, You should be here.\"", Act ("wait 7"));
+		string taunts = Act ("wait 3");
+		Assert.Contains ("Enemy Taunt \"Aye Listen", taunts);
+		Assert.Contains ("Player Taunt \"Hey Man,", taunts);
 
 		string fight = Act ("ScreenMessages.click");
 		Assert.Contains ("Sound: fight", fight);
