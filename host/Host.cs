@@ -80,11 +80,11 @@ public static class Host {
 			Console.WriteLine (parts [0] + " has no button " + parts [1] + (argument == null ? "" : " taking " + argument) + ".");
 			return;
 		}
-		object[] values = argument == null ? null : new[] { Convert.ChangeType (argument, method.GetParameters () [0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) };
 		try {
-			method.Invoke (target, values);
+			method.Invoke (target, argument == null ? null : new[] { Convert.ChangeType (argument, method.GetParameters () [0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) });
 		} catch (Exception e) {
-			Console.WriteLine (e.InnerException.GetType ().Name + ": " + e.InnerException.Message);
+			Exception cause = e.InnerException ?? e;
+			Console.WriteLine (cause.GetType ().Name + ": " + cause.Message);
 		}
 	}
 
