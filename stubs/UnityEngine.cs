@@ -50,7 +50,7 @@ namespace UnityEngine
 
 		public static Object[] FindObjectsOfType(Type type)
 		{
-			return Engine.Active().SelectMany(g => g.components.Cast<Object>().Prepend(g)).Where(type.IsInstanceOfType).ToArray();
+			return Engine.Active().SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
 		}
 	}
 
