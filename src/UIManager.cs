@@ -31,19 +31,22 @@ public class UIManager : GenericSingletonClass<UIManager> {
 	/// </summary>
 	void Start () {
 		for (int i = 0; i < GenericVariables.playersCount; i++) {
-			if (playerData (i) == "unlocked") {
+			if ((string)playerData (i).GetValue (null) == "unlocked") {
 				playerInfoList [i].locked = false;
 			}
 		}
 	}
 
-	string playerData (int index) {
-		return (string)typeof(GenericVariables).GetField ("playerData" + (index + 1)).GetValue (null);
+	/// <summary>
+	/// GenericVariables.playerData1 to playerData12, one saved string per fighter.
+	/// </summary>
+	System.Reflection.FieldInfo playerData (int index) {
+		return typeof(GenericVariables).GetField ("playerData" + (index + 1));
 	}
 
 	public void updatePlayerData (int index) {
 		playerInfoList [index].locked = false;
-		typeof(GenericVariables).GetField ("playerData" + (index + 1)).SetValue (null, "unlocked");
+		playerData (index).SetValue (null, "unlocked");
 	}
 
 	GameObject[] screens () {
