@@ -235,7 +235,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken, started;
+		internal bool awoken, started, onEnableSent;
 
 		public static void print(object message) { Debug.Log(message); }
 
@@ -246,13 +246,21 @@ namespace UnityEngine
 				awoken = true;
 				Send("Awake");
 			}
-			if (enabled && gameObject.activeInHierarchy) Send("OnEnable");
+			if (enabled && gameObject.activeInHierarchy && !onEnableSent)
+			{
+				onEnableSent = true;
+				Send("OnEnable");
+			}
 		}
 
 		internal void Sleep()
 		{
 			Engine.coroutines.ForEach(c => c.done |= c.owner == this);
-			if (awoken && enabled) Send("OnDisable");
+			if (onEnableSent)
+			{
+				onEnableSent = false;
+				Send("OnDisable");
+			}
 		}
 
 		internal override void Remove()
@@ -264,7 +272,7 @@ namespace UnityEngine
 		internal override Component Copy()
 		{
 			MonoBehaviour copy = (MonoBehaviour)base.Copy();
-			copy.awoken = copy.started = false;
+			copy.awoken = copy.started = copy.onEnableSent = false;
 			return copy;
 		}
 

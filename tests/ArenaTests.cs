@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -55,6 +56,20 @@ public class ArenaTests : Play {
 		Assert.True (Showing (fight, "TouchScreenControls"));
 		Assert.DoesNotContain ("UserEnemyMessages", fight);
 		Assert.Contains ("Wave 0: Bruiser Army(Clone) (in) awake,", fight);
+	}
+
+	[Fact]
+	public void InTheSecondFightOfARunEachTauntTypesOneLine () {
+		Start ();
+		Fight (1);
+		Act ("ScreenMessages.click", "win", "GameOverManager.onclickNextLevel", "wait 2");
+		Fight (2);
+		string taunts = Last (Act ("wait 3"));
+		string[] lines = ScreenMessages.enemyDialogs1.Concat (ScreenMessages.playerDialogs1).ToArray ();
+		foreach (string who in new[] { "Enemy", "Player" }) {
+			string typed = Regex.Match (taunts, who + " Taunt \"(.+)\"").Groups [1].Value;
+			Assert.Contains (lines, l => typed != "" && l.StartsWith (typed));
+		}
 	}
 
 	[Fact]
