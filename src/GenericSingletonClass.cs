@@ -30,7 +30,7 @@ public class GenericSingletonClass<T> : MonoBehaviour where T: Component {
 		// then destroyed.
 		DontDestroyOnLoad (gameObject);
 		
-		if(instance==null){
+		if(instance==null || instance==this){
 			instance=this as T;
 		}
 		else{

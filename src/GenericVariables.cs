@@ -79,9 +79,8 @@ public class GenericVariables
 
 		PlayerPrefs.SetInt ("easyModeCurrentLevel",easyModeCurrentLevel);
 		PlayerPrefs.SetInt ("mediumCurrentLevel",mediumCurrentLevel);
-		// hellModeCurrentLevel is read on load but not written here, so it always loads as its
-		// default.
 		PlayerPrefs.SetInt ("hardModeCurrentLevel",hardModeCurrentLevel);
+		PlayerPrefs.SetInt ("hellModeCurrentLevel",hellModeCurrentLevel);
 
 		PlayerPrefs.SetInt("currentSelectedLevelNo", currentSelectedLevelNo);
 		currentSelectedLevelNo = PlayerPrefs.GetInt("currentSelectedLevelNo", currentSelectedLevelNo);

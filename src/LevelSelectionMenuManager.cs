@@ -87,13 +87,12 @@ public class LevelSelectionMenuManager : MonoBehaviour
     }
 
     /// <summary>
-    /// levelno is 1-based. Any number up to totalKOLevel is accepted, including stages above
-    /// KONumber that the grid shows as locked.
+    /// levelno is 1-based. Stages above KONumber, shown as locked, do nothing.
     /// </summary>
     public void OnClickLevelBTN_KO(int levelno)
     {
         GlobalAudioPlayer.PlaySFX("CharSelect");
-        if (levelno <= totalKOLevel)
+        if (levelno <= KONumber)
         {
             // Choosing an earlier stage lowers KONumber, so the next time the grid opens, the
             // stages after it show as locked again.

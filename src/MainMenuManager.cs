@@ -125,11 +125,10 @@ public class MainMenuManager : MonoBehaviour {
 
 
         UI = GameObject.FindGameObjectWithTag("UI");
-        // Reads the first-time flag from GenericVariables but clears the one on AdConstants, so
-        // the two flags are separate.
         if (UI!=null && GenericVariables.isfirstTime)
         {
 
+            GenericVariables.isfirstTime = false;
             AdConstants.isfirstTime = false;
             AdConstants.currentState = AdConstants.States.OnBecomeActive;
             GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
@@ -173,6 +172,7 @@ public class MainMenuManager : MonoBehaviour {
         {
             GenericSingletonClass<UIManager>.Instance.MainMenu.UI_Gameobject.SetActive(true);
             GenericSingletonClass<UIManager>.Instance.PauseMenu.UI_Gameobject.SetActive(false);
+            GenericSingletonClass<UIManager>.Instance.KO.UI_Gameobject.SetActive(false);
             GenericSingletonClass<UIManager>.Instance.PlayerSelectionMenu.UI_Gameobject.SetActive(false);
             GenericSingletonClass<UIManager>.Instance.LevelSelectionMenu.UI_Gameobject.SetActive(false);
             GenericSingletonClass<UIManager>.Instance.ModesSelectionMenu.UI_Gameobject.SetActive(false);
@@ -186,6 +186,7 @@ public class MainMenuManager : MonoBehaviour {
         {
             GenericSingletonClass<UIManager>.Instance.ModesSelectionMenu.UI_Gameobject.SetActive(true);
             GenericSingletonClass<UIManager>.Instance.PauseMenu.UI_Gameobject.SetActive(false);
+            GenericSingletonClass<UIManager>.Instance.KO.UI_Gameobject.SetActive(false);
             GenericSingletonClass<UIManager>.Instance.PlayerSelectionMenu.UI_Gameobject.SetActive(false);
             GenericSingletonClass<UIManager>.Instance.LevelSelectionMenu.UI_Gameobject.SetActive(false);
             GenericSingletonClass<UIManager>.Instance.MainMenu.UI_Gameobject.SetActive(false);
@@ -198,6 +199,7 @@ public class MainMenuManager : MonoBehaviour {
         {
             GenericSingletonClass<UIManager>.Instance.PlayerSelectionMenu.UI_Gameobject.SetActive(true);
             GenericSingletonClass<UIManager>.Instance.PauseMenu.UI_Gameobject.SetActive(false);
+            GenericSingletonClass<UIManager>.Instance.KO.UI_Gameobject.SetActive(false);
             GenericSingletonClass<UIManager>.Instance.ModesSelectionMenu.UI_Gameobject.SetActive(false);
             GenericSingletonClass<UIManager>.Instance.LevelSelectionMenu.UI_Gameobject.SetActive(false);
             GenericSingletonClass<UIManager>.Instance.MainMenu.UI_Gameobject.SetActive(false);

@@ -8,7 +8,7 @@ public class PauseMenuManager : MonoBehaviour {
 	public GameObject UI;
 
 	void OnEnable () {
-		// timeScale 0 stops Invoke and WaitForSeconds timers, so only onPlay restarts them.
+		// timeScale 0 stops Invoke and WaitForSeconds timers until onPlay or replay restarts them.
 		Time.timeScale = 0;
 		UI = GameObject.FindGameObjectWithTag ("UI");
 		if (UI != null) {
@@ -35,6 +35,7 @@ public class PauseMenuManager : MonoBehaviour {
 	public void onclickReplay(){
 		GenericSingletonClass<UIManager>.Instance.GameOverMenu.UI_Gameobject.SetActive (false);
 
+		Time.timeScale = 1;
 		// Reloads the scene that is currently loaded.
 		Application.LoadLevel (Application.loadedLevel);
 	}

@@ -170,7 +170,8 @@ public class PlayerDeadlyCombats : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Called 2 s after the combo ends; restores controls and starts the recharge bar.
+	/// Called 2 s after the combo ends; wakes the enemies, restores controls and starts the recharge
+	/// bar.
 	/// </summary>
 	void makeOtherEnemiesActiveAgain(){
 		CapsuleLeft.SetActive (false);
@@ -178,6 +179,9 @@ public class PlayerDeadlyCombats : MonoBehaviour {
 		if (playerDeadlyCombat == false) {
 			go[0].SetActive (true);
 			go [1].SetActive (true);
+		}
+		foreach(HumanTag enemies in GameObject.FindObjectsOfType(typeof(HumanTag))){
+			enemies.GetComponent<EnemyAI> ().enableAI = true;
 		}
 		uimanager.ShowMenuAfterCombats ("TouchScreenControls");
 		Coroutine c1 = StartCoroutine (DeadCombat1BtnActiveAgain ());

@@ -40,6 +40,7 @@ public class PlayerSelectionMenuManager : MonoBehaviour
     {
        
         hideAllPlayers();
+        temprarySelectedPlayer = GenericVariables.currentSelectedPlayerIndex;
         playerIMGBTNClicked(GenericVariables.currentSelectedPlayerIndex);
 
     }

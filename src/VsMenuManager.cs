@@ -53,9 +53,8 @@ public class VsMenuManager : MonoBehaviour {
 
 		playerDataShowCase ();
 
-		// These labels take the region field, not the name field.
-		playername.text = GenericSingletonClass<UIManager>.Instance.playerInfoList [GenericVariables.currentSelectedPlayerIndex].region + string.Empty;
-		enemyname.text = GenericSingletonClass<UIManager>.Instance.playerInfoList [GenericVariables.currentSelectedEnemy].region + string.Empty;
+		playername.text = GenericSingletonClass<UIManager>.Instance.playerInfoList [GenericVariables.currentSelectedPlayerIndex].name + string.Empty;
+		enemyname.text = GenericSingletonClass<UIManager>.Instance.playerInfoList [GenericVariables.currentSelectedEnemy].name + string.Empty;
 
 		if (AdConstants.shouldBannerShowInMatch == 1) {
 			GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().ShowBannerAd ();

@@ -93,6 +93,7 @@ public class ArenaTests : Play {
 
 		string back = Act ("wait 2");
 		Assert.True (Showing (back, "TouchScreenControls"));
+		Assert.True (target.GetComponent<EnemyAI> ().enableAI);
 		Assert.DoesNotContain ("ComboFill 100%", back);
 		Assert.Contains ("ComboFill 100%", Act ("wait 30"));
 		Assert.True (UIManager.Instance.DeadCombat3Btn.GetComponent<Button> ().interactable);

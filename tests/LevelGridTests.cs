@@ -54,5 +54,7 @@ public class LevelGridTests : Play {
 		LevelSelectionMenuManager.KONumber = 3;
 		string ladder = Act ("MainMenuManager.onClickKO");
 		Assert.Contains ("Stage 2 [unlocked] at (100, 0)\n    Label \"2\"\n  Stage 3 [selected] at (200, 0)\n    Label \"3\"\n  Stage 4 [locked]", ladder);
+		Assert.True (Showing (Act ("LevelSelectionMenuManager.OnClickLevelBTN_KO 4"), "KO"));
+		Assert.Equal (3, LevelSelectionMenuManager.KONumber);
 	}
 }

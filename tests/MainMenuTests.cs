@@ -26,7 +26,11 @@ public class MainMenuTests : Play {
 		string play = Act ("MainMenuManager.onClickPlay");
 		Assert.True (Showing (play, "ModesSelectionMenu"));
 		Assert.False (Showing (play, "MainMenu"));
-		Assert.True (Showing (Act ("UIManager.ShowMenu MainMenu", "MainMenuManager.onClickKO"), "KO"));
-		Assert.True (Showing (Act ("UIManager.ShowMenu MainMenu", "MainMenuManager.onClickPlayerSelectionMenu"), "PlayerSelectionMenu"));
+		string ko = Act ("UIManager.ShowMenu MainMenu", "MainMenuManager.onClickKO");
+		Assert.True (Showing (ko, "KO"));
+		Assert.DoesNotContain ("OnBecomeActive", ko);
+		string selection = Act ("UIManager.ShowMenuAfterCombats MainMenu", "MainMenuManager.onClickPlayerSelectionMenu");
+		Assert.True (Showing (selection, "PlayerSelectionMenu"));
+		Assert.False (Showing (selection, "KO"));
 	}
 }

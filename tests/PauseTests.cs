@@ -25,7 +25,9 @@ public class PauseTests : Play {
 		Assert.Contains ("Ads: OnMoreGames", Act ("PauseMenuManager.onClickMoreGames"));
 		Assert.Contains ("Ads: OnRewarded", Act ("PauseMenuManager.onClickRewardVideo"));
 		PlayerDeadlyCombats player = Object.FindObjectOfType<PlayerDeadlyCombats> ();
-		Assert.StartsWith ("== gym", Last (Act ("PauseMenuManager.onclickReplay")));
+		string replay = Last (Act ("UIManager.CloseMenu PauseMenu", "UIManager.ShowMenuAfterCombats PauseMenu", "PauseMenuManager.onclickReplay"));
+		Assert.StartsWith ("== gym", replay);
+		Assert.DoesNotContain ("| paused", replay);
 		Assert.True (player == null);
 		Assert.NotNull (Object.FindObjectOfType<PlayerDeadlyCombats> ());
 

@@ -29,6 +29,9 @@ public class PlayerSelectionTests : Play {
 		Assert.Contains ("Select\n    Label \"SELECT\"", Last (preview));
 		Assert.Contains ("Select\n    Label \"SELECTED\"", Act ("PlayerSelectionMenuManager.onClickSelectBTN"));
 		Assert.Equal ("currentSelectedPlayerIndex=2", Saved ("currentSelectedPlayerIndex"));
+
+		Act ("PlayerSelectionMenuManager.onClickPlayerBTNs 2", "UIManager.ShowMenu MainMenu", "MainMenuManager.onClickPlayerSelectionMenu", "PlayerSelectionMenuManager.onClickSelectBTN");
+		Assert.Equal ("currentSelectedPlayerIndex=2", Saved ("currentSelectedPlayerIndex"));
 	}
 
 	[Fact]

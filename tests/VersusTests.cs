@@ -6,7 +6,7 @@ public class VersusTests : Play {
 	public void TheVersusScreenShowsBothFightersAndPlayLoadsTheArena () {
 		Start ();
 		string versus = Act ("UIManager.ShowMenu LevelSelectionMenu", "LevelSelectionMenuManager.OnClickLevelBTN 1");
-		Assert.Contains ("  Player\n    Atlas\n  Enemy\n    Bruiser\n  Avatar [Atlas avatar]\n  Region \"USA\"\n  Stars \"3\"\n  Player Name \"USA\"\n  Enemy Name \"Mexico\"\n  Player Power \"3\"\n  Enemy Power \"2\"\n  Player Health \"8\"\n  Enemy Health \"7\"", versus);
+		Assert.Contains ("  Player\n    Atlas\n  Enemy\n    Bruiser\n  Avatar [Atlas avatar]\n  Region \"USA\"\n  Stars \"3\"\n  Player Name \"Atlas\"\n  Enemy Name \"Bruiser\"\n  Player Power \"3\"\n  Enemy Power \"2\"\n  Player Health \"8\"\n  Enemy Health \"7\"", versus);
 		string play = Act ("VsMenuManager.onClickMPlayGame");
 		Assert.StartsWith ("== gym", Last (play));
 		Assert.True (Showing (play, "LoadingScreen"));
@@ -25,7 +25,7 @@ public class VersusTests : Play {
 		Start ("currentSelectedPlayerIndex=1", "playerData2=unlocked");
 		string versus = Act ("UIManager.ShowMenu LevelSelectionMenu", "LevelSelectionMenuManager.OnClickLevelBTN 1");
 		Assert.Contains ("  Player\n    Bruiser\n  Enemy\n    Shadow\n", versus);
-		Assert.Contains ("Enemy Name \"Unknown\"", versus);
+		Assert.Contains ("Enemy Name \"Shadow\"", versus);
 		Assert.Contains ("Enemy Health \"10\"", versus);
 		Assert.Equal (12, GenericVariables.currentSelectedEnemy);
 	}
