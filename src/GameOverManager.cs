@@ -35,14 +35,14 @@ public class GameOverManager : MonoBehaviour {
             NextBTN.SetActive(false);
         }
 
-        GameObject.FindObjectOfType<BeatEmUpTemplate.AudioPlayer>().GetComponent<BeatEmUpTemplate.AudioPlayer>().playSFX("BELL");
+        GameObject.FindObjectOfType<BeatEmUpTemplate.AudioPlayer>().playSFX("BELL");
 
         UIManager.Instance.TouchControls.SetActive(false);
         UIManager.Instance.hud.SetActive(true);
 
         // Starts at zero scale so iTween grows the panel to full size over 2 seconds.
         go.transform.localScale = new Vector3(0, 0, 1);
-        iTween.ScaleTo(go.gameObject, iTween.Hash("x", 1.0f, "y", 1.0f, "delay", 0.0f, "time", 2.0f));
+        iTween.ScaleTo(go, iTween.Hash("x", 1.0f, "y", 1.0f, "delay", 0.0f, "time", 2.0f));
 
 
         // Progress bar out of 24 levels, e.g. a count of 6 fills a quarter.
@@ -86,7 +86,7 @@ public class GameOverManager : MonoBehaviour {
     /// Restarts the music muted in OnEnable, then moves the ad manager into its game-over state.
     /// </summary>
     void waitAndAd() {
-		GameObject.FindObjectOfType<BeatEmUpTemplate.AudioPlayer>().GetComponent<BeatEmUpTemplate.AudioPlayer>().playMusic("Music");
+		GameObject.FindObjectOfType<BeatEmUpTemplate.AudioPlayer>().playMusic("Music");
         AdConstants.currentState = AdConstants.States.OnGameOver;
         GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
     }

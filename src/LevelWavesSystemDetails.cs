@@ -30,7 +30,7 @@ public class LevelWavesSystemDetails : MonoBehaviour {
     {
 		// currentSelectedEnemy indexes both enemy and Enemyarmy, so the two arrays must be the
 		// same length.
-		GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.enemy[GenericVariables.currentSelectedEnemy]) as GameObject;
+		GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.enemy[GenericVariables.currentSelectedEnemy]);
         enemy.transform.position = bossPOS.transform.position;
         enemy.SetActive(false);
 
@@ -81,7 +81,7 @@ public class LevelWavesSystemDetails : MonoBehaviour {
                 {
                     count++;
                 }
-                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]) as GameObject;
+                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]);
                 enemy.transform.position = enemyArmyPOS[i].transform.position;
                 enemy.SetActive(false);
 
@@ -107,7 +107,7 @@ public class LevelWavesSystemDetails : MonoBehaviour {
                 {
                     count++;
                 }
-                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]) as GameObject;
+                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]);
                 enemy.transform.position = enemyArmyPOS[i].transform.position;
                 enemy.SetActive(false);
 
@@ -132,7 +132,7 @@ public class LevelWavesSystemDetails : MonoBehaviour {
                 {
                     count++;
                 }
-                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]) as GameObject;
+                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]);
                 enemy.transform.position = enemyArmyPOS[i].transform.position;
                 enemy.SetActive(false);
 
@@ -157,7 +157,7 @@ public class LevelWavesSystemDetails : MonoBehaviour {
                 {
                     count++;
                 }
-                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]) as GameObject;
+                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]);
                 enemy.transform.position = enemyArmyPOS[i].transform.position;
                 enemy.SetActive(false);
 
@@ -182,7 +182,7 @@ public class LevelWavesSystemDetails : MonoBehaviour {
                 {
                     count++;
                 }
-                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]) as GameObject;
+                GameObject enemy = Instantiate(GenericSingletonClass<GameLevelsManager>.Instance.Enemyarmy[GenericVariables.currentSelectedEnemy]);
                 enemy.transform.position = enemyArmyPOS[i].transform.position;
                 enemy.SetActive(false);
 

@@ -184,7 +184,7 @@ public class PlayerDeadlyCombats : MonoBehaviour {
 			enemies.GetComponent<EnemyAI> ().enableAI = true;
 		}
 		uimanager.ShowMenuAfterCombats ("TouchScreenControls");
-		Coroutine c1 = StartCoroutine (DeadCombat1BtnActiveAgain ());
+		StartCoroutine (DeadCombat1BtnActiveAgain ());
 	}
 	private IEnumerator comeActive(GameObject go){
 		yield return new WaitForSeconds (0.3f);
@@ -221,7 +221,7 @@ public class PlayerDeadlyCombats : MonoBehaviour {
 			animator = GetComponentInChildren<UnitAnimator>();
 		}
 		rb = GetComponent<Rigidbody> ();
-		uimanager = GenericSingletonClass<UIManager>.Instance.GetComponent<UIManager>();
+		uimanager = GenericSingletonClass<UIManager>.Instance;
 		playermovement = GetComponent<PlayerMovement> ();
 		playercombat = GetComponent<PlayerCombat> ();
 

@@ -23,6 +23,6 @@ public class PopupManager : MonoBehaviour
 
 	public void onClickDestroy(){
 
-		Destroy (go.gameObject);
+		Destroy (go);
 	}
 }

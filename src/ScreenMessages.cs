@@ -67,7 +67,7 @@ public class ScreenMessages : MonoBehaviour {
 	}
 
 	public void click(){
-		FindObjectOfType<BeatEmUpTemplate.AudioPlayer>().GetComponent<BeatEmUpTemplate.AudioPlayer>().playSFX("fight");
+		FindObjectOfType<BeatEmUpTemplate.AudioPlayer>().playSFX("fight");
 		GenericSingletonClass<UIManager> .Instance.TouchControls.SetActive (true);
 		gameObject.SetActive (false);
 		// Enables every enemy AI and sends the player's Idle trigger once per enemy found.
