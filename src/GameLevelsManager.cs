@@ -21,18 +21,18 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
 	public GameObject[] levelEnemies;
 
     /// <summary>
-    /// Coin rewards: winre is paid for clearing a new level, loss for a failure or a replay of a
+    /// Coin rewards: win is paid for clearing a new level, loss for a failure or a replay of a
     /// level already cleared.
     /// </summary>
-    private int winre = 20, loss = 5;
+    private int win = 20, loss = 5;
 
 
     public void GenerateGameLevel()
     {
-        GenerateEnvironmentfoRWrestlingBattle();
+        GenerateEnvironmentForWrestlingBattle();
     }
 
-	private void GenerateEnvironmentfoRWrestlingBattle()
+	private void GenerateEnvironmentForWrestlingBattle()
 	{
 		// Every level currently goes to the gym scene; the per-level arena table below is not
 		// reached from here.
@@ -132,7 +132,7 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
         ScreenMessages.termCount = 0;
 
         int earn = loss;
-        // Story modes pay winre only when the played level is the newest unlocked one; replaying
+        // Story modes pay win only when the played level is the newest unlocked one; replaying
         // an earlier level (userLevelChoice below the mode's current level) pays loss even on a
         // win.
         if (!LevelSelectionMenuManager.isKOStatic)
@@ -149,7 +149,7 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
                     {
 
                         GenericVariables.easyModeCurrentLevel++;
-                        earn = winre;
+                        earn = win;
                         GenericVariables.currentSelectedLevelNo++;
                     }
                     else
@@ -181,7 +181,7 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
                     {
                         print("Done " + GenericVariables.levelDone);
                         GenericVariables.mediumCurrentLevel++;
-                        earn = winre;
+                        earn = win;
                         GenericVariables.currentSelectedLevelNo++;
 
                     }
@@ -209,7 +209,7 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
                     {
 
                         GenericVariables.hardModeCurrentLevel++;
-                        earn = winre;
+                        earn = win;
                         GenericVariables.currentSelectedLevelNo++;
 
                     }

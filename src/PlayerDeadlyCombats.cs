@@ -164,8 +164,8 @@ public class PlayerDeadlyCombats : MonoBehaviour {
 
 	void makeOtherEnemiesDisable(){
 
-		foreach(HumanTag enemies in GameObject.FindObjectsOfType(typeof(HumanTag))){
-			enemies.GetComponent<EnemyAI> ().enableAI = false;
+		foreach(HumanTag enemy in GameObject.FindObjectsOfType(typeof(HumanTag))){
+			enemy.GetComponent<EnemyAI> ().enableAI = false;
 
 		}
 	}
@@ -180,8 +180,8 @@ public class PlayerDeadlyCombats : MonoBehaviour {
 			go[0].SetActive (true);
 			go [1].SetActive (true);
 		}
-		foreach(HumanTag enemies in GameObject.FindObjectsOfType(typeof(HumanTag))){
-			enemies.GetComponent<EnemyAI> ().enableAI = true;
+		foreach(HumanTag enemy in GameObject.FindObjectsOfType(typeof(HumanTag))){
+			enemy.GetComponent<EnemyAI> ().enableAI = true;
 		}
 		uimanager.ShowMenuAfterCombats ("TouchScreenControls");
 		StartCoroutine (DeadCombat1BtnActiveAgain ());

@@ -138,15 +138,15 @@ public class PlayerSelectionMenuManager : MonoBehaviour
     /// <summary>
     /// Only turns this fighter's model on; callers hide the others first.
     /// </summary>
-    void playerIMGBTNClicked(int temprarySelectedPlayer)
+    void playerIMGBTNClicked(int index)
     {
-        players[temprarySelectedPlayer].SetActive(true);
-       playerAvatarPlacement.GetComponent<Image>().sprite= GenericSingletonClass<UIManager>.Instance.playersAvatars[temprarySelectedPlayer];
-        regionPlacement.GetComponent<Text>().text = GenericSingletonClass<UIManager>.Instance.playerInfoList[temprarySelectedPlayer].region;
-       starsplacement.GetComponent<Text>().text = GenericSingletonClass<UIManager>.Instance.playerInfoList[temprarySelectedPlayer].stars.ToString();
-        mainValue.text = "X " + GenericSingletonClass<UIManager>.Instance.playerInfoList[temprarySelectedPlayer].price + "";
-        dialogValue.text = "X " + GenericSingletonClass<UIManager>.Instance.playerInfoList[temprarySelectedPlayer].price + "";
-        if (GenericSingletonClass<UIManager>.Instance.playerInfoList[temprarySelectedPlayer].locked)
+        players[index].SetActive(true);
+       playerAvatarPlacement.GetComponent<Image>().sprite= GenericSingletonClass<UIManager>.Instance.playersAvatars[index];
+        regionPlacement.GetComponent<Text>().text = GenericSingletonClass<UIManager>.Instance.playerInfoList[index].region;
+       starsplacement.GetComponent<Text>().text = GenericSingletonClass<UIManager>.Instance.playerInfoList[index].stars.ToString();
+        mainValue.text = "X " + GenericSingletonClass<UIManager>.Instance.playerInfoList[index].price + "";
+        dialogValue.text = "X " + GenericSingletonClass<UIManager>.Instance.playerInfoList[index].price + "";
+        if (GenericSingletonClass<UIManager>.Instance.playerInfoList[index].locked)
             {
                 buyBTN.SetActive(true);
                 selectBTN.SetActive(false);
@@ -157,7 +157,7 @@ public class PlayerSelectionMenuManager : MonoBehaviour
                 buyBTN.SetActive(false);
                 selectBTN.SetActive(true);
             // The label shows "SELECTED" only for the fighter that is already saved as current.
-            if (GenericVariables.currentSelectedPlayerIndex == temprarySelectedPlayer)
+            if (GenericVariables.currentSelectedPlayerIndex == index)
             {
                 selectBTN.GetComponentInChildren<Text>().text = "SELECTED";
             }

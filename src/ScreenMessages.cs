@@ -71,8 +71,8 @@ public class ScreenMessages : MonoBehaviour {
 		GenericSingletonClass<UIManager> .Instance.TouchControls.SetActive (true);
 		gameObject.SetActive (false);
 		// Enables every enemy AI and sends the player's Idle trigger once per enemy found.
-		foreach(EnemyAI enemies in GameObject.FindObjectsOfType(typeof(EnemyAI))){
-			enemies.enableAI = true;
+		foreach(EnemyAI enemy in GameObject.FindObjectsOfType(typeof(EnemyAI))){
+			enemy.enableAI = true;
 			GameObject.FindGameObjectWithTag ("Player").GetComponentInChildren <UnitAnimator>().SetAnimatorTrigger ("Idle");
 		}
 	}
