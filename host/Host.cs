@@ -231,7 +231,7 @@ public static class Host {
 		Transform t = ui.transform;
 
 		MainMenuManager main = make ("MainMenu", t, typeof(MainMenuManager), typeof(MenusManager)).GetComponent<MainMenuManager> ();
-		main.players = models ("Fighter", main.transform, 12);
+		main.players = models ("Fighter", main.transform, GenericVariables.playersCount);
 		main.avatar = picture ("Avatar", main.transform, null);
 		main.Region = label ("Region", main.transform, "");
 		main.stars = label ("Stars", main.transform, "");
@@ -259,7 +259,7 @@ public static class Host {
 
 		GameObject selection = hidden (make ("PlayerSelectionMenu", t, typeof(PlayerSelectionMenuManager), typeof(PlayerLockStatus)));
 		PlayerSelectionMenuManager shop = selection.GetComponent<PlayerSelectionMenuManager> ();
-		shop.players = models ("Fighter", selection.transform, 12);
+		shop.players = models ("Fighter", selection.transform, GenericVariables.playersCount);
 		shop.playersAvatars = u.playersAvatars;
 		shop.playerAvatarPlacement = picture ("Avatar", selection.transform, null).gameObject;
 		shop.regionPlacement = label ("Region", selection.transform, "").gameObject;
@@ -272,11 +272,11 @@ public static class Host {
 		shop.messageTOUser = make ("Message", shop.ConfirmationDialog.transform, typeof(Text), typeof(ClearTextAfter)).GetComponent<Text> ();
 		shop.messageTOUser.text = "Unlock this fighter?";
 		shop.unlockBTN = button ("Unlock", shop.ConfirmationDialog.transform, "UNLOCK");
-		selection.GetComponent<PlayerLockStatus> ().img = names.Take (12).Select (n => picture (n + " Lock", selection.transform, "lock")).ToArray ();
+		selection.GetComponent<PlayerLockStatus> ().img = names.Take (GenericVariables.playersCount).Select (n => picture (n + " Lock", selection.transform, "lock")).ToArray ();
 		u.PlayerSelectionMenu = menu (selection);
 
-		u.LevelSelectionMenu = menu (grid ("LevelSelectionMenu", t, 15, false));
-		u.KO = menu (grid ("KO", t, 6, true));
+		u.LevelSelectionMenu = menu (grid ("LevelSelectionMenu", t, GenericVariables.levelsCount, false));
+		u.KO = menu (grid ("KO", t, LevelSelectionMenuManager.totalKOLevel, true));
 
 		GameObject hud = hidden (make ("HUD", t, typeof(HUDEnabler), typeof(GamePlayPlayerSelection)));
 		HUDEnabler health = hud.GetComponent<HUDEnabler> ();
@@ -305,8 +305,8 @@ public static class Host {
 
 		GameObject versus = hidden (make ("VersusSelectionMenu", t, typeof(VsMenuManager)));
 		VsMenuManager vs = versus.GetComponent<VsMenuManager> ();
-		vs.players = models ("Player", versus.transform, 12);
-		vs.enemies = models ("Enemy", versus.transform, 13);
+		vs.players = models ("Player", versus.transform, GenericVariables.playersCount);
+		vs.enemies = models ("Enemy", versus.transform, names.Length);
 		vs.hudAvatar = hudAvatar;
 		vs.hudEnemyAvatar = hudEnemyAvatar;
 		vs.avatar = picture ("Avatar", versus.transform, null);

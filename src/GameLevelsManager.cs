@@ -117,9 +117,9 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
             GenericSingletonClass<UIManager>.Instance.GameOverMenu.UI_Gameobject.GetComponent<GameOverManager>().Title.text = "Level Suceeded";
             LevelSelectionMenuManager.KONumber++;
             // The KO streak counter is capped at 6 on wins and reset to 1 on any loss.
-            if (LevelSelectionMenuManager.KONumber >= 6)
+            if (LevelSelectionMenuManager.KONumber >= LevelSelectionMenuManager.totalKOLevel)
             {
-                LevelSelectionMenuManager.KONumber = 6;
+                LevelSelectionMenuManager.KONumber = LevelSelectionMenuManager.totalKOLevel;
             }
         }
         else
@@ -160,9 +160,9 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
 
                 // Clearing level 15 keeps easy's progress at 15 and switches the selected mode to
                 // medium, so the next level comes from medium.
-                if (GenericVariables.easyModeCurrentLevel > 15)
+                if (GenericVariables.easyModeCurrentLevel > GenericVariables.levelsCount)
                 {
-                    GenericVariables.easyModeCurrentLevel = 15;
+                    GenericVariables.easyModeCurrentLevel = GenericVariables.levelsCount;
                     GenericVariables.currentSelectedMode = 1;
                 }
 
@@ -190,9 +190,9 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
                         earn = loss;
                     }
                 }
-                if (GenericVariables.mediumCurrentLevel > 15)
+                if (GenericVariables.mediumCurrentLevel > GenericVariables.levelsCount)
                 {
-                    GenericVariables.mediumCurrentLevel = 15;
+                    GenericVariables.mediumCurrentLevel = GenericVariables.levelsCount;
                     GenericVariables.currentSelectedMode = 2;
                 }
             }
@@ -219,9 +219,9 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
                     }
                 }
 
-                if (GenericVariables.hardModeCurrentLevel > 15)
+                if (GenericVariables.hardModeCurrentLevel > GenericVariables.levelsCount)
                 {
-                    GenericVariables.hardModeCurrentLevel = 15;
+                    GenericVariables.hardModeCurrentLevel = GenericVariables.levelsCount;
                     // Hard is the last story mode handled here, so passing 15 leaves the mode at 2
                     // rather than moving on.
                     GenericVariables.currentSelectedMode = 2;
@@ -238,7 +238,7 @@ public class GameLevelsManager : GenericSingletonClass<GameLevelsManager>
                 earn = 30;
             }
             else {
-                earn = 5;
+                earn = loss;
             }
         }
 

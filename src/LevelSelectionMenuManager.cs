@@ -77,7 +77,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
     /// </summary>
     void lockThem()
     {
-        for (int i = 0; i < 15; i++)
+        for (int i = 0; i < GenericVariables.levelsCount; i++)
         {
             level[i].GetComponent<LevelStatusOnMenus>().baseImg.sprite = locked;
 
@@ -189,7 +189,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
                 #region levelNO calculation
 
                 // Medium slot 3 gives global level 18.
-                GenericVariables.userLevelChoiceCount = (levelno + 15);
+                GenericVariables.userLevelChoiceCount = (levelno + GenericVariables.levelsCount);
                 #endregion
 
 
@@ -211,7 +211,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
                 #region levelNO calculation
 
                 // Hard slot 3 gives global level 33.
-                GenericVariables.userLevelChoiceCount = (levelno + 15 + 15);
+                GenericVariables.userLevelChoiceCount = (levelno + 2 * GenericVariables.levelsCount);
                 #endregion
                 GenericSingletonClass<UIManager>.Instance.VersusSelectionMenu.UI_Gameobject.SetActive(true);
                 GenericSingletonClass<UIManager>.Instance.LevelSelectionMenu.UI_Gameobject.SetActive(false);
@@ -231,7 +231,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
                 #region levelNO calculation
 
                 // Hell slot 3 gives global level 48.
-                GenericVariables.userLevelChoiceCount = (levelno + 15 + 15 + 15);
+                GenericVariables.userLevelChoiceCount = (levelno + 3 * GenericVariables.levelsCount);
                 #endregion
                 GenericSingletonClass<UIManager>.Instance.VersusSelectionMenu.UI_Gameobject.SetActive(true);
                 GenericSingletonClass<UIManager>.Instance.LevelSelectionMenu.UI_Gameobject.SetActive(false);
@@ -257,7 +257,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
         {
 
 
-            for (int i = 0; i < 15; i++)
+            for (int i = 0; i < GenericVariables.levelsCount; i++)
             {
                 level[i].GetComponentInChildren<Text>().text = (i + 1) + "";
                 level[i].GetComponent<LevelStatusOnMenus>().levelNo = i + 1;
@@ -285,12 +285,12 @@ public class LevelSelectionMenuManager : MonoBehaviour
        if (GenericVariables.currentSelectedMode == 1)
         {
 
-            for (int i = 0; i < 15; i++)
+            for (int i = 0; i < GenericVariables.levelsCount; i++)
             {
                 Debug.Log("Coming: " + GenericVariables.mediumCurrentLevel);
                 // The label and levelNo show the global number, 16-30.
-                level[i].GetComponentInChildren<Text>().text = (15 + (i + 1)) + "";
-                level[i].GetComponent<LevelStatusOnMenus>().levelNo = 15 + (i + 1);
+                level[i].GetComponentInChildren<Text>().text = (GenericVariables.levelsCount + (i + 1)) + "";
+                level[i].GetComponent<LevelStatusOnMenus>().levelNo = GenericVariables.levelsCount + (i + 1);
                 if (i < GenericVariables.mediumCurrentLevel)
                 {
                     level[i].GetComponent<LevelStatusOnMenus>().baseImg.sprite = unlocked;
@@ -311,10 +311,10 @@ public class LevelSelectionMenuManager : MonoBehaviour
         if (GenericVariables.currentSelectedMode == 2)
         {
 
-            for (int i = 0; i < 15; i++)
+            for (int i = 0; i < GenericVariables.levelsCount; i++)
             {
-                level[i].GetComponentInChildren<Text>().text = (30 + (i + 1)) + "";
-                level[i].GetComponent<LevelStatusOnMenus>().levelNo = 30 + (i + 1);
+                level[i].GetComponentInChildren<Text>().text = (2 * GenericVariables.levelsCount + (i + 1)) + "";
+                level[i].GetComponent<LevelStatusOnMenus>().levelNo = 2 * GenericVariables.levelsCount + (i + 1);
                 if (i < GenericVariables.hardModeCurrentLevel)
                 {
                     level[i].GetComponent<LevelStatusOnMenus>().baseImg.sprite = unlocked;
@@ -336,12 +336,12 @@ public class LevelSelectionMenuManager : MonoBehaviour
         if (GenericVariables.currentSelectedMode == 3)
         {
 
-            for (int i = 0; i < 15; i++)
+            for (int i = 0; i < GenericVariables.levelsCount; i++)
             {
                 // Unlike medium and hard, hell labels show 1-15 while levelNo keeps the global
                 // 46-60.
                 level[i].GetComponentInChildren<Text>().text = (i + 1) + "";
-                level[i].GetComponent<LevelStatusOnMenus>().levelNo = 45+(i+1);
+                level[i].GetComponent<LevelStatusOnMenus>().levelNo = 3 * GenericVariables.levelsCount + (i + 1);
 
                 if (i < GenericVariables.hellModeCurrentLevel)
                 {

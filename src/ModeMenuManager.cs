@@ -36,14 +36,14 @@ public class ModeMenuManager : MonoBehaviour
     /// </summary>
     void assign()
     {
-        if (GenericVariables.easyModeCurrentLevel == 15)
+        if (GenericVariables.easyModeCurrentLevel == GenericVariables.levelsCount)
         {
 
             GenericVariables.mediumModeLocked = false;
             UpdateStatus(1);
         }
 
-        if (GenericVariables.mediumCurrentLevel == 15)
+        if (GenericVariables.mediumCurrentLevel == GenericVariables.levelsCount)
         {
 
             GenericVariables.hardModeLocked = false;

@@ -34,7 +34,7 @@ public class VsMenuManager : MonoBehaviour {
 
 		// The opponent cycles through the first 12 entries by level, so the enemies array needs at
 		// least 12 entries plus one spare at the end.
-		GenericVariables.currentSelectedEnemy = GenericVariables.userLevelChoiceCount % 12;
+		GenericVariables.currentSelectedEnemy = GenericVariables.userLevelChoiceCount % GenericVariables.playersCount;
 
 		// If the level's opponent has the same object name as the chosen player, the last enemy
 		// entry stands in so nobody fights a copy of themselves.
@@ -42,8 +42,8 @@ public class VsMenuManager : MonoBehaviour {
 			enemies [enemies.Length-1].SetActive (true);
 			GenericVariables.currentSelectedEnemy = enemies.Length-1;
 		} else {
-			// Recomputed here as in line 35, so the index is the level modulo 12 on this branch.
-			GenericVariables.currentSelectedEnemy = GenericVariables.userLevelChoiceCount % 12;
+			// Recomputed as above, so the index is the level modulo 12 on this branch.
+			GenericVariables.currentSelectedEnemy = GenericVariables.userLevelChoiceCount % GenericVariables.playersCount;
 			enemies [GenericVariables.currentSelectedEnemy].SetActive (true);
 		}
 		hudAvatar.sprite = GenericSingletonClass<UIManager>.Instance.playersAvatars [GenericVariables.currentSelectedPlayerIndex];
